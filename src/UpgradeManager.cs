@@ -1452,12 +1452,12 @@ public class UpgradeManager : MonoBehaviour
                         }
                         break;
                     case 3:
-                        if (starAll >= 15)
+                        if (starAll >= 18)
                         {
                             if (index7 < 4)
                             {
                                 index7 += 1;
-                                starAll -= 15;
+                                starAll -= 18;
                             }
                         }
                         else
