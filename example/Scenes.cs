@@ -152,6 +152,7 @@ public static class Scenes
 		GameObject shot = UnityEngine.Object.Instantiate(arrow, script.transform.position, Quaternion.identity) as GameObject;
 		shot.GetComponent<Projectile>().TypeOfBullet = GameManager.GetInstance().SelectBow - 1;
 		Engine.Frame();
+		shot.transform.position = Find(target).transform.position;
 		if (target == "Iron")
 		{
 			shot.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = Find(target) });
