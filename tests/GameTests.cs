@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-public class GameTests
+public class GameTests : IDisposable
 {
 	readonly StringWriter output = new StringWriter();
 
@@ -20,6 +20,14 @@ public class GameTests
 		Time.timeScale = 1;
 		Console.SetOut(output);
 		Scenes.Register();
+	}
+
+	public void Dispose()
+	{
+		if (Directory.Exists(Application.persistentDataPath))
+		{
+			Directory.Delete(Application.persistentDataPath, true);
+		}
 	}
 
 	static T Open<T>(string level)
@@ -380,8 +388,10 @@ public class GameTests
 		Assert.Equal(2000 - 75 - 100, Enemy().blood);
 		Skeleton skeleton = Enemy().GetComponent<SkeletonAnimation>().skeleton;
 		Assert.True(skeleton.r == 1f && skeleton.g == 0f && skeleton.b == 0f);
-		Assert.NotNull(Scenes.Find("EffofFire(Clone)"));
-		Frames(16);
+		Engine.Frame();
+		Assert.Equal("Effect", Scenes.Find("EffofFire(Clone)").GetComponent<ParticleRenderer>().sortingLayerName);
+		Assert.Equal(5, Scenes.Find("EffofFire(Clone)").GetComponent<Renderer>().sortingOrder);
+		Frames(15);
 		Assert.Equal(1825 - 100, Enemy().blood);
 	}
 
