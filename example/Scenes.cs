@@ -180,9 +180,13 @@ public static class Scenes
 			{
 				shown.Add(field.Name);
 			}
-			else if (value is GameObject[] && Ranges((GameObject[])value) != "")
+			else if (value is GameObject[])
 			{
-				shown.Add(field.Name + "[" + Ranges((GameObject[])value) + "]");
+				string ranges = Ranges((GameObject[])value);
+				if (ranges != "")
+				{
+					shown.Add(field.Name + "[" + ranges + "]");
+				}
 			}
 			else if (value is tk2dTextMesh)
 			{
@@ -194,9 +198,9 @@ public static class Scenes
 			}
 		}
 		lines.Insert(1, "on: " + string.Join(" ", shown));
-		GameObject enemy = Find("Enemy");
 		if (Application.loadedLevelName == "GamePlay")
 		{
+			GameObject enemy = Find("Enemy");
 			lines.Add("Enemy blood: " + (enemy == null ? "dead" : enemy.GetComponent<Enemy>().blood.ToString()));
 		}
 		return string.Join(Environment.NewLine, lines);
