@@ -106,7 +106,7 @@ public class Enemy : MonoBehaviour {
 		}
 	}
 	IEnumerator Attack(TowerManager tower){
-		while(true){
+		while(GameManager.GetInstance().healthTower > 0){
 			tower.get_dameEnemy(damage);
 			yield return new WaitForSeconds(1f);
 		}

@@ -468,6 +468,8 @@ public class GameTests : IDisposable
 		Frames(8);
 		Assert.Equal(1000 - 500, GameManager.GetInstance().healthTower);
 		Assert.Equal(x, enemy.transform.position.x);
+		Frames(8 * 5);
+		Assert.Equal(0, GameManager.GetInstance().healthTower);
 
 		enemy.hit_damage_Bow(1250);
 		enemy.EffOfFire_Enemy(100);
