@@ -1,6 +1,7 @@
 // The scene files' part: each scene's objects, built as the scene would hold them.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using UnityEngine;
 
@@ -11,6 +12,7 @@ public static class Scenes
 	static readonly string[] on = { "profile", "bg_stone", "Lock_stage", "BowAll", "Bows", "_viewAds", "systemUpgradePlayer", "EffUpgradeFire", "EffUpgradePoison", "EffUpgradeIce", "Herogirl" };
 	static readonly string[] dimmed = { "BowAll", "EffUpgradeFire", "EffUpgradePoison", "EffUpgradeIce" };
 	static readonly Dictionary<string, int> lengths = new Dictionary<string, int> { { "select", 4 }, { "BowAll", 3 }, { "Bows", 3 }, { "Image", 3 }, { "systemStarEndless", 5 }, { "Lock_stage", 50 }, { "sao1", 50 }, { "sao2", 50 }, { "sao3", 50 } };
+	static readonly Dictionary<string, string> sends = new Dictionary<string, string> { { "BowAll[0]", "PickBowFire" }, { "BowAll[1]", "PickBowPoison" }, { "BowAll[2]", "PickBowIce" }, { "EffUpgradeFire", "OnclickUpgrade 9" }, { "EffUpgradePoison", "OnclickUpgrade 10" }, { "EffUpgradeIce", "OnclickUpgrade 11" }, { "Herogirl", "OnclickShopAll 12" } };
 
 	public static void Register()
 	{
@@ -69,6 +71,13 @@ public static class Scenes
 		thing.AddComponent<tk2dUIItem>();
 		thing.AddComponent<ButtonIndex>();
 		thing.SetActive(Array.IndexOf(on, field) >= 0);
+		if (sends.ContainsKey(name))
+		{
+			string[] send = sends[name].Split(' ');
+			thing.GetComponent<tk2dUIItem>().sendMessageTarget = script.gameObject;
+			thing.GetComponent<tk2dUIItem>().SendMessageOnClickMethodName = send[0];
+			thing.GetComponent<ButtonIndex>().index = send.Length > 1 ? int.Parse(send[1]) : 0;
+		}
 		return thing;
 	}
 
@@ -140,6 +149,22 @@ public static class Scenes
 
 	public static void Click(string method, int index)
 	{
+		foreach (string name in sends.Keys)
+		{
+			GameObject wired = Find(name);
+			if (wired != null && (sends[name] == method || sends[name] == method + " " + index))
+			{
+				if (wired.GetComponent<Collider>().enabled)
+				{
+					wired.GetComponent<tk2dUIItem>().SimulateClick();
+				}
+				else
+				{
+					Console.WriteLine(name + " is disabled");
+				}
+				return;
+			}
+		}
 		tk2dUIItem button = Find("Button").GetComponent<tk2dUIItem>();
 		button.sendMessageTarget = script.gameObject;
 		button.SendMessageOnClickMethodName = method;
@@ -198,10 +223,31 @@ public static class Scenes
 			}
 		}
 		lines.Insert(1, "on: " + string.Join(" ", shown));
+		List<string> disabled = new List<string>();
+		foreach (string name in sends.Keys)
+		{
+			if (Find(name) != null && !Find(name).GetComponent<Collider>().enabled)
+			{
+				disabled.Add(name);
+			}
+		}
+		if (disabled.Count > 0)
+		{
+			lines.Insert(2, "disabled: " + string.Join(" ", disabled));
+		}
 		if (Application.loadedLevelName == "GamePlay")
 		{
 			GameObject enemy = Find("Enemy");
-			lines.Add("Enemy blood: " + (enemy == null ? "dead" : enemy.GetComponent<Enemy>().blood.ToString()));
+			lines.Add("Enemy blood: " + (enemy == null ? "dead" : enemy.GetComponent<Enemy>().blood + ", x: " + enemy.transform.position.x.ToString("0.00", CultureInfo.InvariantCulture)));
+			foreach (GameObject obj in Engine.objects)
+			{
+				if (obj.GetComponent<SortLayerObject>() != null)
+				{
+					tk2dTextMesh text = obj.GetComponent<tk2dTextMesh>();
+					Renderer renderer = obj.GetComponent<Renderer>();
+					lines.Add(obj.name + ": " + (text != null ? text.text + " " : "") + "layer " + renderer.sortingLayerName + " " + renderer.sortingOrder);
+				}
+			}
 		}
 		return string.Join(Environment.NewLine, lines);
 	}
