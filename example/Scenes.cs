@@ -226,7 +226,8 @@ public static class Scenes
 		List<string> disabled = new List<string>();
 		foreach (string name in sends.Keys)
 		{
-			if (Find(name) != null && !Find(name).GetComponent<Collider>().enabled)
+			GameObject wired = Find(name);
+			if (wired != null && !wired.GetComponent<Collider>().enabled)
 			{
 				disabled.Add(name);
 			}
