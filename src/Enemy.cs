@@ -10,6 +10,7 @@ public class Enemy : MonoBehaviour {
 	public int score;
 	public int damage;
 	float slow;
+	int slowCount;
 	bool isAttack;
 	// Use this for initialization
 	void Start () {
@@ -83,8 +84,11 @@ public class Enemy : MonoBehaviour {
 	}
 	IEnumerator Slow(float percent, float time){
 		slow = percent;
+		int count = ++slowCount;
 		yield return new WaitForSeconds(time);
-		slow = 0;
+		if(count == slowCount){
+			slow = 0;
+		}
 	}
 	void get_damage(int damage){
 		if(blood <= 0){

@@ -454,6 +454,8 @@ public class GameTests : IDisposable
 		Assert.Equal(2000 - 3 * 250, enemy.blood);
 
 		enemy.hit_damage_Bow_Ice();
+		Frames(8 * 2);
+		enemy.hit_damage_Bow_Ice();
 		Frames(8 * 4 - 1);
 		float x = enemy.transform.position.x;
 		Engine.Frame();
